@@ -70,8 +70,8 @@ namespace Hybrid_Power
         }
         /// <summary>
         /// Sets up single-instance checking, the tray icon, charts, the poll timer and the startup
-        /// message. Code after Close still runs in this handler, so the memory reader, charts and
-        /// timer are still created in a duplicate instance.
+        /// message. A duplicate instance closes both of its windows and leaves before the memory
+        /// reader, charts and timer are created, so it ends.
         /// </summary>
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
@@ -79,7 +79,8 @@ namespace Hybrid_Power
             
             if (bIsAlreadyRun)
             {
-                this.Close();
+                Window_Close();
+                return;
             }
             else
             {
