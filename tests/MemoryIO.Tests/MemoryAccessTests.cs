@@ -1,4 +1,3 @@
-using MemoryIO;
 using Xunit;
 
 namespace MemoryIO.Tests
