@@ -286,9 +286,8 @@ namespace Hybrid_Power
             // alone does not count.
             if (iC6 > 0)
             {
-                // m_bHpStatus is only ever set here and only cleared after an ON point is plotted,
-                // so one hit on either of two half-second reads carries over to the next
-                // one-second update.
+                // m_bHpStatus is only ever set here and is cleared after each one-second update,
+                // so one hit on either of its two half-second reads counts for that update.
                 if (signbit == 1)
                     m_bHpStatus = true;
             }
@@ -325,12 +324,12 @@ namespace Hybrid_Power
                 if (m_bHpStatus && m_bAcStatus && m_bBatteryStatus)
                 {
                     this.hpChart.Series["Series_HybridPower"].Points.AddY(HP_ON);
-                    // Clears the latched flag so the next plotted point needs a fresh hit from the
-                    // memory read.
-                    m_bHpStatus = false;
                 }
                 else
                     this.hpChart.Series["Series_HybridPower"].Points.AddY(HP_OFF);
+                // Clears the latched flag so the next plotted point needs a fresh hit from the
+                // memory read.
+                m_bHpStatus = false;
 
                 if (this.hpChart.Series["Series_HybridPower"].Points.Count > 60) // 畫面只能畫出60個Y格子, 多的資料就只是儲存資料而已
                 {

@@ -83,6 +83,7 @@ namespace MemoryIO
                         System.Windows.Forms.MessageBox.Show("Error returned from InitializeWinIo.\nMake sure you are running with administrative privileges and that the WinIo library files are located in the same directory as your executable file.",
                             "Memory Access Test", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                         FreeLibrary(hMod);
+                        hMod = IntPtr.Zero;
                     }
                 }
             }
@@ -138,8 +139,9 @@ namespace MemoryIO
                 {
                     UInt64 pAddr = pPhysAddr + step * i;
 
-                    // Casting through long lets a 64-bit address fit into IntPtr.
-                    if (GetPhysLongDelegate((IntPtr)(long)pAddr, &pPhysVal))
+                    // Casting through UIntPtr and a pointer keeps the address unsigned, so in a
+                    // 32-bit process an address from 2 GB to 4 GB fits into IntPtr too.
+                    if (GetPhysLongDelegate((IntPtr)(void*)(UIntPtr)pAddr, &pPhysVal))
                     {
                         // Each word becomes 8 uppercase hex digits, and words are separated by
                         // single spaces.
@@ -175,7 +177,7 @@ namespace MemoryIO
                 {
                     UInt32 pAddr = pPhysAddr + step * i;
 
-                    if (GetPhysLongDelegate((IntPtr)(long)pAddr, &pPhysVal))
+                    if (GetPhysLongDelegate((IntPtr)(void*)pAddr, &pPhysVal))
                     {
                         strOut += pPhysVal.ToString("X").PadLeft(8, '0');
                         if (i != length / 4 - 1)
@@ -191,7 +193,7 @@ namespace MemoryIO
             return "Can't load GetPhysLong!";
         }
 
-        public void Write(UInt64 address, UInt64 length, string valueToWrite)
+        public unsafe void Write(UInt64 address, UInt64 length, string valueToWrite)
         {
             IntPtr functionPointer = GetProcAddress(hMod, "SetPhysLong");
             if (functionPointer != IntPtr.Zero)
@@ -221,7 +223,7 @@ namespace MemoryIO
                     // the earlier words have already been written.
                     pHexValue = UInt32.Parse(d[i], System.Globalization.NumberStyles.HexNumber);
 
-                    if (!SetPhysLongDelegate((IntPtr)(long)pAddr, pHexValue))
+                    if (!SetPhysLongDelegate((IntPtr)(void*)(UIntPtr)pAddr, pHexValue))
                     {
                         System.Windows.Forms.MessageBox.Show("Error returned from SetPhysLong", "Warning!!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }
