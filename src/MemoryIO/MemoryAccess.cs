@@ -126,7 +126,6 @@ namespace MemoryIO
             {
                 UInt32 pPhysVal;
 
-                UInt64 pPhysAddr = address;
                 GetPhysLongType GetPhysLongDelegate = (GetPhysLongType)Marshal.GetDelegateForFunctionPointer(functionPointer, typeof(GetPhysLongType));
 
                 string strOut = "";
@@ -137,7 +136,7 @@ namespace MemoryIO
                 // 8 reads 0x1000 and 0x1004 and gives "0000ABCD 12345678".
                 for (UInt64 i = 0; i < length / 4; i++)
                 {
-                    UInt64 pAddr = pPhysAddr + step * i;
+                    UInt64 pAddr = address + step * i;
 
                     // Casting through UIntPtr and a pointer keeps the address unsigned, so in a
                     // 32-bit process an address from 2 GB to 4 GB fits into IntPtr too.
@@ -167,7 +166,6 @@ namespace MemoryIO
             {
                 UInt32 pPhysVal;
 
-                UInt32 pPhysAddr = address;
                 GetPhysLongType GetPhysLongDelegate = (GetPhysLongType)Marshal.GetDelegateForFunctionPointer(functionPointer, typeof(GetPhysLongType));
 
                 string strOut = "";
@@ -175,7 +173,7 @@ namespace MemoryIO
                 uint step = 0x04;
                 for (UInt32 i = 0; i < length / 4; i++)
                 {
-                    UInt32 pAddr = pPhysAddr + step * i;
+                    UInt32 pAddr = address + step * i;
 
                     if (GetPhysLongDelegate((IntPtr)(void*)pAddr, &pPhysVal))
                     {
@@ -200,25 +198,23 @@ namespace MemoryIO
             {
                 UInt32 pHexValue;
 
-                UInt64 pPhysAddr = address;
                 SetPhysLongType SetPhysLongDelegate = (SetPhysLongType)Marshal.GetDelegateForFunctionPointer(functionPointer, typeof(SetPhysLongType));
 
                 UInt64 step = 0x04;
 
                 string[] d = valueToWrite.Split(' ');
-                UInt64 n = length;
 
                 // The value string must hold exactly length / 4 words separated by single spaces.
                 // Otherwise nothing is written, and a double space also adds an empty entry.
-                if (d.Length != (long)(n / 4))
+                if (d.Length != (long)(length / 4))
                 {
                     System.Windows.Forms.MessageBox.Show("Value string length is not equal to value length!", "Warning!!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     return;
                 }
 
-                for (UInt64 i = 0; i < n / 4; i++)
+                for (UInt64 i = 0; i < length / 4; i++)
                 {
-                    UInt64 pAddr = pPhysAddr + step * i;
+                    UInt64 pAddr = address + step * i;
                     // An entry that is not valid hex or has more than 8 digits throws here, after
                     // the earlier words have already been written.
                     pHexValue = UInt32.Parse(d[i], System.Globalization.NumberStyles.HexNumber);
