@@ -255,7 +255,7 @@ namespace Hybrid_Power
             this.cpuChart.Name = "CpuUsageChart";
             this.cpuChartSeries.ChartArea = "ChartArea1_CpuUsage";
             this.cpuChartSeries.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
-            this.cpuChartSeries.Color = System.Drawing.Color.FromArgb(247, 222, 23); ;
+            this.cpuChartSeries.Color = System.Drawing.Color.FromArgb(247, 222, 23);
             this.cpuChartSeries.Name = "Series_CpuUsage";
             this.cpuChartSeries.BorderWidth = 2;
             this.cpuChartSeries.XAxisType = System.Windows.Forms.DataVisualization.Charting.AxisType.Secondary;
